@@ -103,6 +103,9 @@ namespace WelvaNo.Tools.InstalledFilesChecker.UI
             // Clearing first stops repeated scans from adding their files to the previous list.
             Business.FoundFileNames.Clear();
 
+            // Scans the folder shown in the text box, whether it was typed or browsed.
+            Business.RootPath = folderListTxt.Text;
+
             LblWating.Dock = DockStyle.Fill;                      
             LblWating.Visible = true;
             // RunWorkerAsync throws if a scan is still running, and the button stays enabled while
