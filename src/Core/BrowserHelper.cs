@@ -33,10 +33,11 @@ namespace WelvaNo.Tools.InstalledFilesChecker.Core {
         private static string GetDefaultBrowerName() {
             string DefaultBrowserName = string.Empty;
             try {
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(MainKey);
-                // Reads the default (unnamed) value of the open command; a missing key or value
-                // throws here and the name becomes empty.
-                DefaultBrowserName = key.GetValue("").ToString();
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(MainKey)) {
+                    // Reads the default (unnamed) value of the open command; a missing key or value
+                    // throws here and the name becomes empty.
+                    DefaultBrowserName = key.GetValue("").ToString();
+                }
             } catch {
                 DefaultBrowserName = string.Empty;
             }

@@ -24,6 +24,8 @@ namespace WelvaNo.Tools.InstalledFilesChecker.UI
             if ((bool) e.Result == false)
             {
                 MessageBox.Show(this, "Unknown errors in create process!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                LblWating.Visible = false;
+                return;
             }
 
             LblWating.Visible = false;
@@ -100,6 +102,12 @@ namespace WelvaNo.Tools.InstalledFilesChecker.UI
 
         private void BtnCreateList_Click(object sender, EventArgs e)
         {
+            // A second press while a scan is still running is ignored.
+            if (CreateWorker.IsBusy)
+            {
+                return;
+            }
+
             // Clearing first stops repeated scans from adding their files to the previous list.
             Business.FoundFileNames.Clear();
 
@@ -108,8 +116,6 @@ namespace WelvaNo.Tools.InstalledFilesChecker.UI
 
             LblWating.Dock = DockStyle.Fill;                      
             LblWating.Visible = true;
-            // RunWorkerAsync throws if a scan is still running, and the button stays enabled while
-            // it does.
             CreateWorker.RunWorkerAsync();            
         }
 
