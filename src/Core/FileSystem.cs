@@ -40,11 +40,9 @@ namespace WelvaNo.Tools.InstalledFilesChecker.Core {
         /// <summary>
         /// 檢查目錄是否存在
         /// </summary>
-        /// <param name="listPath">檔案目錄</param>
-        public static bool CheckFolder(string listPath) {
-            string path = listPath;
-
-            if (Directory.Exists(path)) {
+        /// <param name="folderPath">檔案目錄</param>
+        public static bool CheckFolder(string folderPath) {
+            if (Directory.Exists(folderPath)) {
                 return true;
             } else {
                 return false;
@@ -56,9 +54,7 @@ namespace WelvaNo.Tools.InstalledFilesChecker.Core {
         /// </summary>
         /// <param name="filePath">檔案路徑</param>
         public static bool CheckFile(string filePath) {
-            string path = filePath;
-
-            if (File.Exists(path)) {
+            if (File.Exists(filePath)) {
                 return true;
             } else {
                 return false;
