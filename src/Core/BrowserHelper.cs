@@ -19,9 +19,7 @@ namespace WelvaNo.Tools.InstalledFilesChecker.Core {
                 // Takes the text inside the first pair of double quotes, so a command like
                 // "C:\b.exe" "%1" gives C:\b.exe; an unquoted or empty command yields an empty
                 // string, not this fallback.
-                string defaultBrowserPath = GetText(defaultBrowserName, @"""(?<key>.*?)""", 1);
-
-                return defaultBrowserPath;
+                return GetText(defaultBrowserName, @"""(?<key>.*?)""", 1);
             } catch (Exception) {
                 return "IEXPLORE.exe";
             }

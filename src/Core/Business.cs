@@ -318,7 +318,7 @@ namespace WelvaNo.Tools.InstalledFilesChecker.Core
             // Create the XmlWriterSettings object.
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
-            settings.IndentChars = ("    ");
+            settings.IndentChars = "    ";
 
             StringBuilder xmlString = new StringBuilder();
             using (XmlWriter writer = XmlWriter.Create(xmlString, settings))
